@@ -369,11 +369,6 @@ namespace UnityEngine
 		{
 			return new Vector3 (v.x, v.y, 0);
 		}
-
-		public override string ToString ()
-		{
-			return string.Format ("({0:F2}, {1:F2}, {2:F2})", x, y, z);
-		}
 	}
 
 	public struct Vector2
