@@ -247,13 +247,14 @@ public class eating : MonoBehaviour {
 	IEnumerator settingScreen () {
 		// The file name is relative, so the capture is written under the persistent data path,
 		// which is the path checked below.
+		File.Delete (Application.persistentDataPath + "/Screenshot.png");
 		Application.CaptureScreenshot ("Screenshot.png");
 		print (Application.dataPath);
+		// The one-second wait lets the capture finish before it is checked and the buttons return.
+		yield return new WaitForSeconds (1f);
 		if (File.Exists (Application.persistentDataPath + "/Screenshot.png")) {
 			Debug.Log ("File Saved to Gallery");
 		}
-		// The one-second wait lets the capture finish before the buttons return.
-		yield return new WaitForSeconds (1f);
 		wallTxt.SetActive (true);
 		playAg.SetActive (true);
 		eat.SetActive (true);

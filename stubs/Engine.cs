@@ -33,8 +33,8 @@ namespace UnityEngine
 		}
 
 		/// <summary>
-		/// One frame of the given length: Start where due, Update, coroutines, the end of the frame, Destroy,
-		/// then a LoadLevel asked for.
+		/// One frame of the given length: Start where due, Update, coroutines, the screen captures asked for,
+		/// the end of the frame, Destroy, then a LoadLevel asked for.
 		/// </summary>
 		public static void Frame (float seconds)
 		{
@@ -54,6 +54,11 @@ namespace UnityEngine
 				}
 			}
 			Resume (false);
+			foreach (string path in Application.captures) {
+				Application.WriteBlankImage (path);
+				Debug.Log ("Screen captured to " + path);
+			}
+			Application.captures.Clear ();
 			Resume (true);
 			foreach (Object obj in destroying.ToList ()) {
 				Remove (obj);
@@ -78,6 +83,7 @@ namespace UnityEngine
 			objects.Clear ();
 			destroying.Clear ();
 			routines.Clear ();
+			Application.captures.Clear ();
 			loading = null;
 			Time.timeScale = 1;
 			Input.key = KeyCode.None;

@@ -455,6 +455,8 @@ namespace UnityEngine
 
 		public static int loadedLevel { get; internal set; }
 
+		internal static readonly List<string> captures = new List<string> ();
+
 		public static void LoadLevel (int index)
 		{
 			Engine.loading = index;
@@ -471,11 +473,11 @@ namespace UnityEngine
 		}
 
 		/// <summary>
-		/// The renderer is not rebuilt: the file is a blank 1x1 PNG.
+		/// The renderer is not rebuilt: the file is a blank 1x1 PNG, written once the frame is drawn.
 		/// </summary>
 		public static void CaptureScreenshot (string filename)
 		{
-			WriteBlankImage (Path.Combine (persistentDataPath, filename));
+			captures.Add (Path.Combine (persistentDataPath, filename));
 		}
 
 		internal static void WriteBlankImage (string path)
@@ -571,6 +573,11 @@ namespace UnityEngine
 		public static float Clamp (float value, float min, float max)
 		{
 			return Math.Clamp (value, min, max);
+		}
+
+		public static float Abs (float f)
+		{
+			return Math.Abs (f);
 		}
 	}
 

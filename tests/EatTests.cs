@@ -45,9 +45,9 @@ public class EatTests : GameTest
 		File.Delete (file);
 		Program.Tap ("screen", "setScreen");
 		Assert.True (File.Exists (file));
-		Assert.Contains ("File Saved to Gallery", log);
 		Assert.False (eat.home.activeSelf || eat.playAg.activeSelf || eat.eat.activeSelf || eat.shot.activeSelf);
 		Program.Run (1);
+		Assert.Contains ("File Saved to Gallery", log);
 		Assert.True (eat.home.activeSelf && eat.playAg.activeSelf && eat.eat.activeSelf && eat.shot.activeSelf);
 		Program.Tap ("screen", "playABtn");
 		Assert.Equal (2, Application.loadedLevel);
