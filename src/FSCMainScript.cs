@@ -1,5 +1,6 @@
 using UnityEngine;
 using UnityEngine.UI;
+using System.Collections;
 #if UNITY_5_3 || UNITY_5_3_OR_NEWER
 using UnityEngine.SceneManagement;
 #endif
@@ -14,7 +15,7 @@ public class FSCMainScript : MonoBehaviour
         {
             if (instance == null)
             {
-                instance = new FSCMainScript();
+                instance = FindObjectOfType<FSCMainScript>();
             }
             return instance;
 
@@ -61,16 +62,23 @@ public class FSCMainScript : MonoBehaviour
         snapShot.CaptureAndSaveToAlbum();
 
         AdsHandler.Instance.obj.Call("showProgressDialog", "FinalSceneObject");
-        enableButtons();
+        StartCoroutine(enableButtonsAfterFrame());
         string inlocationImage = "screenshot.png";
         Application.CaptureScreenshot("HOT DOG MAKER" + num++ + ".png");
 
     }
 
+    // The captures are taken once the frame is drawn, so the button comes back only after that.
+    IEnumerator enableButtonsAfterFrame()
+    {
+        yield return new WaitForEndOfFrame();
+        enableButtons();
+    }
+
     public void screenShotCapture()
     {
 
-        string path = Application.persistentDataPath + "HOT DOG MAKER" + ".png";
+        string path = Application.persistentDataPath + "/HOT DOG MAKER" + (num - 1) + ".png";
 
         Debug.Log("call back  of capture screenshot");
         AdsHandler.Instance.loadAndroidNative1();

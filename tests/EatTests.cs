@@ -59,17 +59,25 @@ public class EatTests : GameTest
 	{
 		Eat ();
 		FSCMainScript photo = GameObject.FindObjectOfType<FSCMainScript> ();
+		Assert.Same (photo, FSCMainScript.Instance);
 		string album = Path.Combine (Application.persistentDataPath, "Album");
 		int saved = Directory.Exists (album) ? Directory.GetFiles (album).Length : 0;
 		int captures = Directory.GetFiles (Application.persistentDataPath).Length;
+		bool buttonCaptured = false;
+		Application.LogCallback capture = (condition, stackTrace, type) => buttonCaptured |= condition.StartsWith ("Screen captured") && photo.btn.activeSelf;
+		Application.logMessageReceived += capture;
 		Program.Tap ("FinalSceneObject", "CaptureButtonUp");
+		Application.logMessageReceived -= capture;
 		Assert.Contains ("btn hide", log);
+		Assert.False (buttonCaptured);
 		Assert.True (photo.btn.activeSelf);
 		Assert.Equal (saved + 1, Directory.GetFiles (album).Length);
 		Assert.Contains ("Android com.dravetix.AdsClass1.showProgressDialog(FinalSceneObject)", log);
 		Assert.Equal (captures + 1, Directory.GetFiles (Application.persistentDataPath).Length);
 		Program.Tap ("FinalSceneObject", "screenShotCapture");
-		Assert.Contains (log, line => line.StartsWith ("Android com.dravetix.AdsClass1.savePhoto(" + Application.persistentDataPath));
+		string savePhoto = "Android com.dravetix.AdsClass1.savePhoto(";
+		string photoSaved = log.Single (line => line.StartsWith (savePhoto));
+		Assert.True (File.Exists (photoSaved.Substring (savePhoto.Length, photoSaved.Length - savePhoto.Length - 1)));
 		Assert.Equal ("Android com.dravetix.AdsClass1.showToast(Image saved successfully !)", log.Last ());
 	}
 
