@@ -23,9 +23,9 @@ public GameObject tiltingB;
 	{
 		if(x==true)
 		{
-			// Fires once the current tilt on y, compared against the tilt stored when the sausage
-			// was picked, passes the threshold; clearing x stops it repeating every frame.
-			if(((Baking.ac2.y)-(Input.acceleration.y))<Input.acceleration.y)
+			// Fires once the current tilt on y has moved more than half a g either way from the tilt
+			// stored when the sausage was picked; clearing x stops it repeating every frame.
+			if(Mathf.Abs((Baking.ac2.y)-(Input.acceleration.y))>0.5f)
 			{
 				Debug.Log ("accela");
 				tiltingB.SetActive(false);

@@ -51,6 +51,21 @@ public class GrillTests : GameTest
 	}
 
 	[Fact]
+	public void Grill_WaitsForATilt_WhenTheSausageIsPickedWithThePhoneTippedForward ()
+	{
+		Program.Load (2);
+		Baking grill = GameObject.FindObjectOfType<Baking> ();
+		Input.acceleration = new Vector3 (0, 0.6f, -0.8f);
+		Program.Tap ("screen", "setSausage", grill.sausageArr [1]);
+		Program.Run (0.2f);
+		Animator cook = grill.ac.cook.GetComponent<Animator> ();
+		Assert.False (cook.GetBool ("cSwitch"));
+		Input.acceleration = new Vector3 (0, 0, -1);
+		Program.Run (0.1f);
+		Assert.True (cook.GetBool ("cSwitch"));
+	}
+
+	[Fact]
 	public void Grill_IgnoresADropOutOfTurn ()
 	{
 		Program.Load (2);
