@@ -156,7 +156,9 @@ public class Baking : MonoBehaviour
 
 				} else if (stepSwitch == 4) {
 			sbtn.SetActive (true);
-			tutorial2.SetActive (true);
+			if (!dialogS.activeSelf) {
+				tutorial2.SetActive (true);
+			}
 			iTween.ScaleTo (GameObject.Find ("sausagebtn"), iTween.Hash ("x", 1.2f, "y", 1.2f, "time", 0.6f, "loopType", iTween.LoopType.pingPong, "easeType", iTween.EaseType.linear));
 
 

@@ -39,15 +39,15 @@ public class Rotation : MonoBehaviour
         {
             if (direction == Direction.Forward)
             {
-                transform.Rotate(transform.forward * Time.deltaTime * speed);
+                transform.Rotate(Vector3.forward * Time.deltaTime * speed);
             }
             else if (direction == Direction.Up)
             {
-                transform.Rotate(transform.up * Time.deltaTime * speed);
+                transform.Rotate(Vector3.up * Time.deltaTime * speed);
             }
             else if (direction == Direction.Right)
             {
-                transform.Rotate(transform.right * Time.deltaTime * speed);
+                transform.Rotate(Vector3.right * Time.deltaTime * speed);
             }
         }
         else if (reverse)
@@ -55,15 +55,15 @@ public class Rotation : MonoBehaviour
             // Negating the axis keeps the same rate but turns the opposite way.
             if (direction == Direction.Forward)
             {
-                transform.Rotate(-transform.forward * Time.deltaTime * speed);
+                transform.Rotate(-Vector3.forward * Time.deltaTime * speed);
             }
             else if (direction == Direction.Up)
             {
-                transform.Rotate(-transform.up * Time.deltaTime * speed);
+                transform.Rotate(-Vector3.up * Time.deltaTime * speed);
             }
             else if (direction == Direction.Right)
             {
-                transform.Rotate(-transform.right * Time.deltaTime * speed);
+                transform.Rotate(-Vector3.right * Time.deltaTime * speed);
             }
         }
     }

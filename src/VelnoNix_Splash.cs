@@ -4,13 +4,13 @@ using System.Collections;
 public class VelnoNix_Splash : MonoBehaviour {
 
 	[SerializeField] private float time = 1.0f;
-	[SerializeField] private iTween.EaseType easeType;
+	[SerializeField] private iTween.EaseType easeType = iTween.EaseType.easeOutElastic;
 	[SerializeField] private float delay;
 	void Start () {
 
 		// The object grows from zero scale on start, and the leaf animation waits the same time so
 		// it begins after this scale-in.
-		iTween.ScaleFrom(gameObject, iTween.Hash("x", 0, "y", 0, "easeType", iTween.EaseType.easeOutElastic,"loopType",easeType, "time", time,"delay",delay));
+		iTween.ScaleFrom(gameObject, iTween.Hash("x", 0, "y", 0, "easeType", easeType, "time", time,"delay",delay));
 
 		StartCoroutine(Leaf_Animation());
 

@@ -336,6 +336,8 @@ namespace UnityEngine
 
 	public struct Vector3
 	{
+		public static readonly Vector3 forward = new Vector3 (0, 0, 1), up = new Vector3 (0, 1, 0), right = new Vector3 (1, 0, 0);
+
 		public float x, y, z;
 
 		public Vector3 (float x, float y, float z)
