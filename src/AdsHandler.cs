@@ -5,7 +5,7 @@ using UnityEngine;
 /// </summary>
 public class AdsHandler
 {
-    private static AdsHandler instance; // Step 1
+    private static AdsHandler instance;
 
     public AndroidJavaClass adTest;
 
@@ -14,13 +14,11 @@ public class AdsHandler
     public AndroidJavaObject obj;
 
 
-    // Step 2
     private AdsHandler()
     {
 
     }
 
-    // Step 3
     public static AdsHandler Instance
     {
         get

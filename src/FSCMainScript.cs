@@ -63,7 +63,6 @@ public class FSCMainScript : MonoBehaviour
 
         AdsHandler.Instance.obj.Call("showProgressDialog", "FinalSceneObject");
         StartCoroutine(enableButtonsAfterFrame());
-        string inlocationImage = "screenshot.png";
         Application.CaptureScreenshot("HOT DOG MAKER" + num++ + ".png");
 
     }
