@@ -35,7 +35,7 @@ public static class Program
 		Say ("unlock sausages", "unlocksausage " + PlayerPrefs.GetInt ("unlocksausage"));
 		Tap ("screen", "closeInApp");
 		Tap ("screen", "setSausage", GameObject.Find ("sausage1"));
-		Say ("sausage picked", "Baking.y " + Baking.y + ", stepSwitch " + grill.stepSwitch);
+		Say ("sausage picked", "Baking.sausageItem " + Baking.sausageItem + ", stepSwitch " + grill.stepSwitch);
 		Input.acceleration = new Vector3 (0, -0.2f, -0.98f);
 		Run (0.1f);
 		Say ("phone tilted", "cooking: " + grill.ac.cook.GetComponent<Animator> ().GetBool ("cSwitch"));

@@ -25,7 +25,7 @@ public GameObject tiltingB;
 		{
 			// Fires once the current tilt on y has moved more than half a g either way from the tilt
 			// stored when the sausage was picked; clearing x stops it repeating every frame.
-			if(Mathf.Abs((Baking.ac2.y)-(Input.acceleration.y))>0.5f)
+			if(Mathf.Abs((Baking.accelerationAtPick.y)-(Input.acceleration.y))>0.5f)
 			{
 				Debug.Log ("accela");
 				tiltingB.SetActive(false);

@@ -28,12 +28,12 @@ public class Baking : MonoBehaviour
 	/// <summary>
 	/// Tilt captured when a sausage is chosen; Acclerometer compares live input against it.
 	/// </summary>
-	public static Vector3 ac2;
+	public static Vector3 accelerationAtPick;
 	public Acclerometer ac;
 		/// <summary>
 		/// Last chosen sausage item number, kept static so other scenes can read it.
 		/// </summary>
-		public static int y;
+		public static int sausageItem;
 		/// <summary>
 		/// Set in the scene; only checkUnlock clears it, once the unlock purchase is stored.
 		/// </summary>
@@ -81,20 +81,20 @@ public class Baking : MonoBehaviour
 		dialogS.SetActive (true);
 	}
 
-	public  void setSausage (GameObject var2)
+	public  void setSausage (GameObject item)
 	{
 		// Items numbered 3 and up are locked unless lockC is false; locked ones open the purchase
 		// dialog instead.
-		if (var2.GetComponent<tk2dButton> ().itemName > 2) {
+		if (item.GetComponent<tk2dButton> ().itemName > 2) {
 			Debug.Log ("check Item");
 			if (lockC == true) {
 				inappD.SetActive (true);
 			} else if (lockC == false) {
-				sausageSet.GetComponent<SpriteRenderer> ().sprite = var2.transform.GetChild (0).GetComponent<SpriteRenderer> ().sprite;
-				sausageSet2.GetComponent<SpriteRenderer> ().sprite = var2.transform.GetChild (1).GetComponent<SpriteRenderer> ().sprite;
+				sausageSet.GetComponent<SpriteRenderer> ().sprite = item.transform.GetChild (0).GetComponent<SpriteRenderer> ().sprite;
+				sausageSet2.GetComponent<SpriteRenderer> ().sprite = item.transform.GetChild (1).GetComponent<SpriteRenderer> ().sprite;
 				GameObject.FindGameObjectWithTag ("selectionSound").GetComponent<AudioSource> ().Play ();
 
-				y = var2.GetComponent<tk2dButton> ().itemName;
+				sausageItem = item.GetComponent<tk2dButton> ().itemName;
 
 				Time.timeScale = 1;
 				dialogS.SetActive (false);
@@ -104,25 +104,25 @@ public class Baking : MonoBehaviour
 				ac.x = true;
 				// Baseline tilt for Acclerometer is taken at the moment of choice, so the player
 				// must tilt from this pose.
-				ac2 = Input.acceleration;
+				accelerationAtPick = Input.acceleration;
 				tiltingA.SetActive (true);
 				stepSwitch++;
 			}
 		} 
-		else if (var2.GetComponent<tk2dButton> ().itemName < 3) {
+		else if (item.GetComponent<tk2dButton> ().itemName < 3) {
 			print ("asfasfsdfa");
-			sausageSet.GetComponent<SpriteRenderer> ().sprite = var2.transform.GetChild (0).GetComponent<SpriteRenderer> ().sprite;
-			sausageSet2.GetComponent<SpriteRenderer> ().sprite = var2.transform.GetChild (1).GetComponent<SpriteRenderer> ().sprite;
+			sausageSet.GetComponent<SpriteRenderer> ().sprite = item.transform.GetChild (0).GetComponent<SpriteRenderer> ().sprite;
+			sausageSet2.GetComponent<SpriteRenderer> ().sprite = item.transform.GetChild (1).GetComponent<SpriteRenderer> ().sprite;
 			GameObject.FindGameObjectWithTag ("selectionSound").GetComponent<AudioSource> ().Play ();
 
-			y = var2.GetComponent<tk2dButton> ().itemName;
+			sausageItem = item.GetComponent<tk2dButton> ().itemName;
 
 			Time.timeScale = 1;
 			dialogS.SetActive (false);
 			sbtn.SetActive (false);
 			GameObject.FindGameObjectWithTag ("match").SetActive (false);
 			ac.x = true;
-			ac2 = Input.acceleration;
+			accelerationAtPick = Input.acceleration;
 			tiltingA.SetActive (true);
 			stepSwitch++;
 		}

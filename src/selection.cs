@@ -70,9 +70,9 @@ public class selection : MonoBehaviour
 		// A sorting order of 13 draws this object above the other sprites once it is shown on
 		// completion.
 		this.pathakhay.transform.GetComponent<Renderer>().sortingOrder = 13;
-		// Baking.y picks the entry of arr whose second child's sprite is copied into sB; it must
-		// be below arr.Length.
-		this.index = Baking.y;
+		// Baking.sausageItem picks the entry of arr whose second child's sprite is copied into sB; it
+		// must be below arr.Length.
+		this.index = Baking.sausageItem;
 		MonoBehaviour.print(this.index);
 		this.sB.sprite = this.arr[this.index].transform.GetChild(1).GetComponent<SpriteRenderer>().sprite;
 		iTween.RotateTo(GameObject.Find("bunbtn"), iTween.Hash(new object[]

@@ -30,7 +30,7 @@ public class DressTests : GameTest
 	[Fact]
 	public void Dress_ShowsTheGrillsSausage_AndASaladPickAddsASalad ()
 	{
-		Baking.y = 2;
+		Baking.sausageItem = 2;
 		Program.Load (3);
 		selection dress = GameObject.FindObjectOfType<selection> ();
 		Assert.Same (dress.arr [2].transform.GetChild (1).GetComponent<SpriteRenderer> ().sprite, dress.sB.sprite);

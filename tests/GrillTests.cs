@@ -30,8 +30,8 @@ public class GrillTests : GameTest
 		Program.Tap ("screen", "setSausage", pick);
 		Assert.Same (pick.transform.GetChild (0).GetComponent<SpriteRenderer> ().sprite, grill.sausageSet.GetComponent<SpriteRenderer> ().sprite);
 		Assert.Same (pick.transform.GetChild (1).GetComponent<SpriteRenderer> ().sprite, grill.sausageSet2.GetComponent<SpriteRenderer> ().sprite);
-		Assert.Equal (1, Baking.y);
-		Assert.Equal (-1, Baking.ac2.y);
+		Assert.Equal (1, Baking.sausageItem);
+		Assert.Equal (-1, Baking.accelerationAtPick.y);
 		Assert.Equal (5, grill.stepSwitch);
 		Assert.Equal (1, Time.timeScale);
 		Animator cook = grill.ac.cook.GetComponent<Animator> ();
