@@ -34,16 +34,16 @@ public class SoomlaManager : MonoBehaviour
 	/// Every handler appends to this text and nothing in this class resets it, so it grows with
 	/// each store event.
 	/// </summary>
-	string s = "<nothing>";
+	string eventLog = "<nothing>";
 
 	public void OnMarketPurchaseStarted(PurchasableVirtualItem pvi) {
 		Debug.Log("OnMarketPurchaseStarted: " + pvi.ItemId);
-		s += "OnMarketPurchaseStarted: " + pvi.ItemId;
+		eventLog += "OnMarketPurchaseStarted: " + pvi.ItemId;
 	}
 
 	public void OnItemPurchaseStarted(PurchasableVirtualItem pvi) {
 		Debug.Log("OnItemPurchaseStarted: " + pvi.ItemId);
-		s += "OnItemPurchaseStarted: " + pvi.ItemId;
+		eventLog += "OnItemPurchaseStarted: " + pvi.ItemId;
 	}
 
 	public void OnMarketPurchase(PurchasableVirtualItem pvi, string item, Dictionary<string, string> parameters) {
@@ -102,21 +102,21 @@ public class SoomlaManager : MonoBehaviour
 			PlayerPrefs.SetInt("removeads", 1);
 			ConsoliAds.Instance.HideBanner();
 		}
-		s += "OnMarketPurchase: " + pvi.ItemId;
+		eventLog += "OnMarketPurchase: " + pvi.ItemId;
 	}
 
 	public void OnItemPurchased(PurchasableVirtualItem pvi, string item) {
 		Debug.Log("OnItemPurchased: " + pvi.ItemId);
-		s += "OnItemPurchased: " + pvi.ItemId;
+		eventLog += "OnItemPurchased: " + pvi.ItemId;
 	}
 
 	public void OnStoreControllerInitialized() {
 		Debug.Log("OnStoreControllerInitialized");
-		s += "OnStoreControllerInitialized";
+		eventLog += "OnStoreControllerInitialized";
 	}
 
 	public void OnUnexpectedErrorInStore(string err) {
 		Debug.Log("OnUnexpectedErrorInStore" + err);
-		s += "OnUnexpectedErrorInStore" + err;
+		eventLog += "OnUnexpectedErrorInStore" + err;
 	}
 }
