@@ -17,7 +17,7 @@ public class ExitDialog : MonoBehaviour
         {
             // Escape slides the dialog in only while the RatingDialog pref is nonzero; rating
             // buttons set it to 0.
-            if (PlayerPrefs.GetInt("RatingDialog") != 0)
+            if (PlayerPrefs.GetInt(Rating.Pref_RatinDialogShow) != 0)
             {
                 iTween.MoveTo(gameObject, iTween.Hash("x", 0f, "y", 0f, "time", 1.0f));
 
